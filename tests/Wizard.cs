@@ -95,6 +95,31 @@ namespace STIM.Tests
 
         public void Next() { Click("btnForward"); }
 
+        // welcome -> license accepted -> product page
+        public void ToProducts()
+        {
+            Next();
+            Get<CheckBox>("mlicense_accept").Checked = true;
+            Next();
+        }
+
+        // clicks a control that has no PerformClick, as the mouse does
+        public void ClickOn(Control control)
+        {
+            MethodInfo click = control is LinkLabel ? typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance) : null;
+            if (click != null)
+                click.Invoke(control, new object[] { new LinkLabelLinkClickedEventArgs(((LinkLabel)control).Links[0]) });
+            else
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+            Pump(() => false, 100);
+        }
+
+        // a private control of a dialog the wizard opened
+        public static T Field<T>(Form dialog, string name)
+        {
+            return (T)dialog.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+        }
+
         // a terminal data folder under AppData\MetaQuotes, found by its Include\Object.mqh
         public string DataFolder(string name, string mql = "MQL4")
         {

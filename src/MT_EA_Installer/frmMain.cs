@@ -1313,7 +1313,7 @@ namespace MT_EA_Installer
             {
                 string full = Path.GetFullPath(path);
                 string root = Path.GetFullPath(folder);
-                if (!root.EndsWith("\\")) root += "\\";
+                if (!root.EndsWith(Path.DirectorySeparatorChar.ToString())) root += Path.DirectorySeparatorChar;
                 return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
             }
             catch
