@@ -213,14 +213,7 @@ namespace STIM.Tests
         [Fact]
         public void AFileMissingOnTheServerCancelsTheInstall()
         {
-            string copy = Path.Combine(Path.GetTempPath(), "stimdata" + System.Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(copy);
-            foreach (string file in Directory.GetFiles(Server.Setups, "*", SearchOption.AllDirectories))
-            {
-                string target = Path.Combine(copy, "setups", file.Substring(Server.Setups.Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(file, target);
-            }
+            string copy = Server.CopyData();
             File.Delete(Path.Combine(copy, "setups", "alpha", "include", "AlphaLib.mqh"));
             using (new Server("--data " + copy))
             using (Wizard w = new Wizard())

@@ -36,6 +36,19 @@ namespace STIM.Tests
             try { m_process.Kill(); m_process.WaitForExit(); } catch { }
         }
 
+        // a copy of the setup data in a new folder, for a test that changes it
+        public static string CopyData()
+        {
+            string copy = Path.Combine(Path.GetTempPath(), "stimdata" + Guid.NewGuid().ToString("N"));
+            foreach (string file in Directory.GetFiles(Setups, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(copy, "setups", file.Substring(Setups.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+            return copy;
+        }
+
         private static string FindRoot()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
@@ -70,6 +83,14 @@ namespace STIM.Tests
             Form.Shown += (s, e) => shown = true;
             Form.Show();
             Pump(() => shown || Form.IsDisposed);
+        }
+
+        // stim.prm where the program looks for it, as the terminal writes it: UTF-16 without BOM
+        public static readonly string Prm = AppDomain.CurrentDomain.BaseDirectory + "stim.prm";
+
+        public static void WritePrm(string args)
+        {
+            File.WriteAllBytes(Prm, System.Text.Encoding.Unicode.GetBytes(args));
         }
 
         public string AppData { get { return Path.Combine(Home, "config"); } }
@@ -170,6 +191,7 @@ namespace STIM.Tests
             m_timer.Stop();
             m_timer.Dispose();
             try { Directory.Delete(Home, true); } catch { }
+            File.Delete(Prm);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace STIM.Tests
                 Assert.Equal(new[] { "Alpha Expert", "Trend Indicator" }, w.Items("lbProducts"));
 
                 w.Get<ComboBox>("cmbHost").SelectedIndex = 1;
-                Assert.Equal(new[] { "Alpha Expert 5" }, w.Items("lbProducts"));
+                Assert.Equal(new[] { "Alpha Expert 5", "Trend Indicator 5" }, w.Items("lbProducts"));
                 Assert.Empty(w.Messages);
             }
         }
