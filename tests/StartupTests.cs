@@ -16,12 +16,7 @@ namespace STIM.Tests
         {
             string copy = Server.CopyData();
             string setups = Path.Combine(copy, "setups");
-            foreach (string file in Directory.GetFiles(setups, "*", SearchOption.AllDirectories))
-            {
-                string target = Path.Combine(copy, "setups2", file.Substring(setups.Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(file, target);
-            }
+            Server.CopyTree(setups, Path.Combine(copy, "setups2"));
             Edit(Path.Combine(copy, "setups2", "_MivaDor_Installation_Manager", "config.xml"), "Name=\"MivaDor Installation Manager\"", "Name=\"Redirected Manager\"");
             File.WriteAllText(Path.Combine(setups, "_redirect.txt"), "http://download.server1.example/setups2/");
             using (new Server("--down server1 --data " + copy))

@@ -40,13 +40,18 @@ namespace STIM.Tests
         public static string CopyData()
         {
             string copy = Path.Combine(Path.GetTempPath(), "stimdata" + Guid.NewGuid().ToString("N"));
-            foreach (string file in Directory.GetFiles(Setups, "*", SearchOption.AllDirectories))
+            CopyTree(Setups, Path.Combine(copy, "setups"));
+            return copy;
+        }
+
+        public static void CopyTree(string from, string to)
+        {
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
             {
-                string target = Path.Combine(copy, "setups", file.Substring(Setups.Length + 1));
+                string target = Path.Combine(to, file.Substring(from.Length + 1));
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
                 File.Copy(file, target);
             }
-            return copy;
         }
 
         private static string FindRoot()
