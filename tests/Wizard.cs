@@ -109,8 +109,9 @@ namespace STIM.Tests
 
         public string[] Items(string listbox)
         {
-            return Get<ListControl>(listbox) is ListBox lb ? lb.Items.Cast<object>().Select(o => o.ToString()).ToArray()
-                : Get<ComboBox>(listbox).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+            ListControl control = Get<ListControl>(listbox);
+            System.Collections.IList items = control is ListBox lb ? (System.Collections.IList)lb.Items : ((ComboBox)control).Items;
+            return items.Cast<object>().Select(o => o.ToString()).ToArray();
         }
 
         public void Click(string button)
