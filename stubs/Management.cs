@@ -41,13 +41,15 @@ namespace System.Management
             {
                 if (where.Success && process.Id.ToString() != where.Groups[1].Value) continue;
 
-                string path = null;
+                string path = null, description;
                 try { path = process.MainModule.FileName; } catch { }
+                try { description = (path != null ? Path.GetFileName(path) : process.ProcessName); }
+                catch (InvalidOperationException) { continue; }    // it has ended: WMI leaves it out
 
                 ManagementObject entry = new ManagementObject();
                 entry["ProcessID"] = (uint)process.Id;
                 entry["ExecutablePath"] = path;
-                entry["Description"] = (path != null ? Path.GetFileName(path) : process.ProcessName);
+                entry["Description"] = description;
                 result.Add(entry);
             }
             return result;

@@ -12,12 +12,18 @@ namespace STIM.Tests
         {
             using (new Server())
             using (Wizard w = new Wizard())
+            // processes that keep ending during the wizard's queries, for as long as this test host runs
+            using (Process churn = Process.Start("sh", "-c \"for i in 1 2 3 4; do while kill -0 " + Process.GetCurrentProcess().Id + " $$; do /bin/true; done & done; wait\""))
             {
                 w.Next();
                 w.Get<CheckBox>("mlicense_accept").Checked = true;
                 w.Next();
-                w.Next();
-                Assert.Equal(4, w.Page);                        // no terminal: straight to TARGET
+                for (int i = 0; i < 3; i++)                     // the products page's Next, while processes end
+                {
+                    if (i > 0) w.Click("btnBack");
+                    w.Next();
+                    Assert.Equal(4, w.Page);                    // no terminal: straight to TARGET
+                }
 
                 string exe = Path.Combine(w.Home, "terminal.exe");
                 File.Copy("/bin/sleep", exe);
@@ -34,6 +40,7 @@ namespace STIM.Tests
                     Assert.True(terminal.WaitForExit(5000));
                     Assert.Equal(4, w.Page);
                 }
+                churn.Kill();
             }
         }
     }
