@@ -15,9 +15,7 @@ namespace STIM.Tests
             // processes that keep ending during the wizard's queries, for as long as this test host runs
             using (Process churn = Process.Start("sh", "-c \"for i in 1 2 3 4; do while kill -0 " + Process.GetCurrentProcess().Id + " $$; do /bin/true; done & done; wait\""))
             {
-                w.Next();
-                w.Get<CheckBox>("mlicense_accept").Checked = true;
-                w.Next();
+                w.ToProducts();
                 for (int i = 0; i < 3; i++)                     // the products page's Next, while processes end
                 {
                     if (i > 0) w.Click("btnBack");
