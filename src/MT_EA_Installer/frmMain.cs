@@ -320,7 +320,7 @@ namespace MT_EA_Installer
             {
                 string apple = (this.m_target == 4 ? "terminal.exe" : "terminal64.exe");
                 string path = (this.m_target == 4 ? Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) : Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles));
-                string[] foldersApple = Directory.GetFiles(path, apple, SearchOption.AllDirectories);
+                string[] foldersApple = GetFilesInReadableFolders(path, apple);
                 foreach (string file in foldersApple)
                 {
                     string folder = file;
@@ -340,7 +340,7 @@ namespace MT_EA_Installer
                 string target = "Object.mqh";
                 string home = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
                 home += "\\MetaQuotes";
-                string[] foldersObject = Directory.GetFiles(home, target, SearchOption.AllDirectories);
+                string[] foldersObject = GetFilesInReadableFolders(home, target);
                 string sub = (this.m_target == 4 ? "MQL4" : "MQL5");
                 for (int i = 0; i < foldersObject.Length; ++i)
                 {
@@ -352,6 +352,19 @@ namespace MT_EA_Installer
             catch { }
 
             Cursor.Current = Cursors.Default;
+        }
+
+        // the files of a folder and all its subfolders, passing over a folder that may not be read
+        private static string[] GetFilesInReadableFolders(string path, string pattern)
+        {
+            try
+            {
+                return Directory.GetFiles(path, pattern).Concat(Directory.GetDirectories(path).SelectMany(folder => GetFilesInReadableFolders(folder, pattern))).ToArray();
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return new string[0];
+            }
         }
 
         private void AddTargetFolder(string value, bool check = false)
