@@ -732,6 +732,7 @@ namespace MT_EA_Installer
                 {
                     MessageBox.Show("No setup data found.", this.m_msgtitle);
                     this.Close();
+                    return;
                 }
                 this.Product.Assign(xml);
 
