@@ -187,6 +187,7 @@ namespace STIM.Tests
                 Assert.Equal("Lots=0.1\n", File.ReadAllText(Path.Combine(fresh, "MQL4", "Files", "Alpha 1.2.set")));
                 Assert.Contains("alpha.set -> Alpha 1.2.set", w.Items("lbFiles"));
                 Assert.Contains("AlphaOld.ex4 - deleted", w.Items("lbFiles"));
+                Assert.Contains("--- Experts ----", w.Items("lbFiles"));
             }
         }
 

@@ -909,7 +909,7 @@ namespace MT_EA_Installer
                     while (f != null)
                     {
                         this.progressBar.Value += 1;
-                        if (f.Attribute("name") == null)
+                        if (f.Attribute("name").Value() == null)
                         {
                             this.AddProtocol("--- " + f.Name() + " ----");
                         }
