@@ -21,7 +21,12 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectCollection : List<ManagementObject>, IDisposable
+    {
+        public void Dispose() { }
+    }
+
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly string m_query;
 
@@ -30,13 +35,15 @@ namespace System.Management
             m_query = query;
         }
 
-        public List<ManagementObject> Get()
+        public void Dispose() { }
+
+        public ManagementObjectCollection Get()
         {
             if (!Regex.IsMatch(m_query, @"\bFROM\s+Win32_Process\b", RegexOptions.IgnoreCase))
                 throw new NotSupportedException("Only Win32_Process is served: " + m_query);
 
             Match where = Regex.Match(m_query, @"\bWHERE\s+ProcessId\s*=\s*(\d+)", RegexOptions.IgnoreCase);
-            List<ManagementObject> result = new List<ManagementObject>();
+            ManagementObjectCollection result = new ManagementObjectCollection();
             foreach (Process process in Process.GetProcesses())
             {
                 if (where.Success && process.Id.ToString() != where.Groups[1].Value) continue;

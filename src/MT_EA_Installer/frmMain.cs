@@ -1079,9 +1079,9 @@ namespace MT_EA_Installer
             if(collect) this.lbApps.Items.Clear();
 
             string query = "SELECT Description, ExecutablePath, ProcessID FROM Win32_Process";
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
-
-            foreach (ManagementObject process in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(query))
+            using (ManagementObjectCollection processes = searcher.Get())
+            foreach (ManagementObject process in processes)
             {
                 string pid = process["ProcessID"].ToString();
                 object o = process["ExecutablePath"];
@@ -1119,9 +1119,9 @@ namespace MT_EA_Installer
                 return process.MainModule.FileName;
             } catch {
                 string query = "SELECT ExecutablePath, ProcessID FROM Win32_Process WHERE ProcessId = " + process.Id;
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
-
-                foreach (ManagementObject pm in searcher.Get())
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(query))
+                using (ManagementObjectCollection processes = searcher.Get())
+                foreach (ManagementObject pm in processes)
                 {
                     object sid = pm["ProcessID"];
                     object fstr = pm["ExecutablePath"];
