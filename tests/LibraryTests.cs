@@ -57,14 +57,37 @@ namespace STIM.Tests
         }
 
         [Fact]
-        public void AttributeTakesTheFirstNameQuote()
+        public void AttributeTakesTheWholeName()
         {
             CXMLElement main = new CXML(Setup).GetElementByName("SIM;", "Main", ";");
             Assert.Equal("Inst", main.Attribute("Name").Value());
-            CXMLElement swapped = new CXMLElement("Main", "SetupName=\"Setup\" Name=\"Inst\"");
-            Assert.Equal("Setup", swapped.Attribute("Name").Value());
+            CXMLElement swapped = new CXMLElement("Main", "SetupName=\"Setup\"\nName=\"Inst\"");
+            Assert.Equal("Inst", swapped.Attribute("Name").Value());
             CXMLElement welcome = new CXML(Setup).GetElementByName("SIM;", "Welcome_en", ";");
             Assert.Equal("t", welcome.Attribute("Text").Value());
+        }
+
+        [Fact]
+        public void NestedTagWithAttributesIsLookedForInsideItsParent()
+        {
+            CXML xml = new CXML("<a><b x=\"1\"></b></a><c><b y=\"2\"></b></c>");
+            Assert.Equal("2", xml.GetElementByName("c;", "b", ";").Attribute("y").Value());
+            Assert.Null(xml.GetElementByName("c;", "b", ";").Attribute("x").Value());
+        }
+
+        [Fact]
+        public void DoubleReadsADotWhateverTheCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(1.25, new CXMLAttribute("Lots", "1.25").Double());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

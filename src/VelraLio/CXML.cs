@@ -122,7 +122,7 @@ namespace VelraLio {
 				// Find start position.
 				int idx = m_content.IndexOf("<"+tag+">", startidx);
 				// Root element could have attributes.
-				if(idx<0) idx = m_content.IndexOf("<"+tag+" ");
+				if(idx<0) idx = m_content.IndexOf("<"+tag+" ", startidx);
 				// Return if not found
 				if(idx<0 || idx>endidx) return(null);
 				// Collect start indexes for the next search. Take near parent end tags for next search for errorchecking.

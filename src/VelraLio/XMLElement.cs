@@ -24,9 +24,10 @@ namespace VelraLio {
 			try{
 				// Find attribute name
 				string fattr = attributename+"=\"";
-				// Matches the first place the text name=" appears anywhere in the content, so a
-				// longer attribute name that ends with the same text can match first.
+				// Only a match at the start of the content or after white space counts, so a longer
+				// attribute name that ends with the same text (localname=" for name=") is passed over.
 				int idx = m_content.IndexOf(fattr);
+				while(idx>0 && !char.IsWhiteSpace(m_content[idx-1])) idx = m_content.IndexOf(fattr, idx+1);
 				// Check if not exists.
 				if(idx<0) return(att);				
 				string attrpart = m_content.Substring(idx+fattr.Length);
@@ -131,9 +132,8 @@ namespace VelraLio {
 		}
 		public double Double() {
 			if(m_content!=null) {
-				// Parsed with the current culture, so a "." decimal separator can fail or give a
-				// wrong result on systems that use a comma.
-				return(Convert.ToDouble(m_content));
+				// Parsed with the invariant culture: "." is the decimal separator on every system.
+				return(Convert.ToDouble(m_content, System.Globalization.CultureInfo.InvariantCulture));
 			}
 			return(0);
 		}
