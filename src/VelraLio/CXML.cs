@@ -97,7 +97,7 @@ namespace VelraLio {
 			// nodename + name ignoring any other childelements defined for nodename.			
 			
 			// Get element-content
-			string content = GetElementContent(node+name+delimiter, ";");
+			string content = GetElementContent(node+name+delimiter, delimiter);
 			// Return element
 			CXMLElement el = new CXMLElement(name, content);
 			return(el);
