@@ -43,7 +43,7 @@ namespace AlvoRio {
 			request.Method = WebRequestMethods.Ftp.DeleteFile;
 			request.Credentials = new NetworkCredential(m_username, m_password);
 			try{
-				request.GetResponse();
+				request.GetResponse().Close();
 			}catch{}
 			request = (FtpWebRequest)WebRequest.Create(m_baseurl+name);
 			request.Method = WebRequestMethods.Ftp.UploadFile;
@@ -71,7 +71,7 @@ namespace AlvoRio {
 			request.Credentials = new NetworkCredential(m_username, m_password);						
 			try{
 				// Any failure returns false, including the case where the folder already exists.
-				request.GetResponse();
+				request.GetResponse().Close();
 				return(true);
 			}catch{}
 			return(false);
