@@ -22,14 +22,14 @@ namespace AlvoRio {
 			request.Method = WebRequestMethods.Ftp.DownloadFile;
 			request.Credentials = new NetworkCredential (m_username, m_password);
 			try{
-				Stream responseStream;
-				FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-				responseStream = response.GetResponseStream();
-				StreamReader sReader = new StreamReader( responseStream, System.Text.Encoding.UTF8 );
-				string text = sReader.ReadToEnd();
-				// Only the stream is closed here. On any error, null is returned.
-				responseStream.Close();
-				return (text);
+				// The response and its stream are closed on success and on error alike. On any
+				// error, null is returned.
+				using(FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+				using(Stream responseStream = response.GetResponseStream()){
+					StreamReader sReader = new StreamReader( responseStream, System.Text.Encoding.UTF8 );
+					string text = sReader.ReadToEnd();
+					return (text);
+				}
 			}catch{}
 			return(null);
 		}

@@ -24,16 +24,15 @@ namespace AlvoRio {
 			if(url!=null) Url = url;
 			try{
 				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url);
-				Stream responseStream;
 				// A non-success HTTP status throws, and that case returns null just like a network
-				// failure does.
-				HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-				responseStream = response.GetResponseStream();
-				// The body is always decoded as UTF-8, whatever charset the server declares.
-				StreamReader sReader = new StreamReader( responseStream, System.Text.Encoding.UTF8 );
-				string text = sReader.ReadToEnd();
-				responseStream.Close();
-				return (text);
+				// failure does. The response and its stream are closed on every path.
+				using(HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+				using(Stream responseStream = response.GetResponseStream()){
+					// The body is always decoded as UTF-8, whatever charset the server declares.
+					StreamReader sReader = new StreamReader( responseStream, System.Text.Encoding.UTF8 );
+					string text = sReader.ReadToEnd();
+					return (text);
+				}
 			}catch{}
 			return(null);
 		}
