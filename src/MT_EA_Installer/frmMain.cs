@@ -318,13 +318,13 @@ namespace MT_EA_Installer
             // check access to terminal.exe
             try
             {
-                string apple = (this.m_target == 4 ? "terminal.exe" : "terminal64.exe");
+                string terminalexe = (this.m_target == 4 ? "terminal.exe" : "terminal64.exe");
                 string path = (this.m_target == 4 ? Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) : Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles));
-                string[] foldersApple = GetFilesInReadableFolders(path, apple);
-                foreach (string file in foldersApple)
+                string[] terminalFiles = GetFilesInReadableFolders(path, terminalexe);
+                foreach (string file in terminalFiles)
                 {
                     string folder = file;
-                    int ix = folder.IndexOf(apple);
+                    int ix = folder.IndexOf(terminalexe);
                     if (ix > 0)
                     {
                         folder = folder.Substring(0, ix);
@@ -1072,7 +1072,7 @@ namespace MT_EA_Installer
 
         private bool IsMTProcessActive(bool collect = false)
         {
-            string apple = (this.m_target == 4 ? "terminal.exe" : "terminal64.exe");
+            string terminalexe = (this.m_target == 4 ? "terminal.exe" : "terminal64.exe");
             Cursor.Current = Cursors.WaitCursor;
 
             int ret = 0;
@@ -1090,7 +1090,7 @@ namespace MT_EA_Installer
                 object od = process["Description"];
                 string desc = (od == null ? null : od.ToString());
 
-                if (fname != null && fname.IndexOf(apple) >= 0)
+                if (fname != null && fname.IndexOf(terminalexe) >= 0)
                 {
                     if (this.IsStartedFromHost())
                     {
@@ -1142,7 +1142,7 @@ namespace MT_EA_Installer
            
             m_closedapps = "";
 
-            string apple = (this.m_target == 4 ? "terminal.exe" : "terminal64.exe");
+            string terminalexe = (this.m_target == 4 ? "terminal.exe" : "terminal64.exe");
             Process[] processes = Process.GetProcesses();
 
             foreach (Process process in processes)
@@ -1154,7 +1154,7 @@ namespace MT_EA_Installer
                     if (title.IndexOf(this.m_caller_account) < 0) continue;
 
                     string fname = this.GetProcessFilename(process).ToLower();
-                    if (fname.IndexOf(this.m_caller_apppath) < 0 || fname.IndexOf(apple) < 0) continue;
+                    if (fname.IndexOf(this.m_caller_apppath) < 0 || fname.IndexOf(terminalexe) < 0) continue;
                     m_closedapps = fname + ";";
                     process.Kill();
                     break;
@@ -1162,7 +1162,7 @@ namespace MT_EA_Installer
 
                 // kill all other instances
                 string fname2 = this.GetProcessFilename(process).ToLower();
-                if (fname2 != null && fname2 != "" && fname2.ToLower().IndexOf(apple) >= 0)
+                if (fname2 != null && fname2 != "" && fname2.ToLower().IndexOf(terminalexe) >= 0)
                 {
                     try
                     {
