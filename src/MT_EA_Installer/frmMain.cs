@@ -1101,7 +1101,7 @@ namespace MT_EA_Installer
 
                     ret++;
                     if (!collect) break;
-                    this.tabctrl.SelectedIndex = 3;
+                    this.tabctrl.SelectedIndex = CLOSEAPPS;
                     this.tabctrl.Update();
 
                     this.lbApps.Items.Add(desc + " (" + fname + ")");
