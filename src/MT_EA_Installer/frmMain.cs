@@ -719,10 +719,8 @@ namespace MT_EA_Installer
             // get setup file
             try
             {
-                string url;
-                url = m_url + this.m_app_localname + "/" + this.m_app_localname + ".xml";
-                string xml;
-                xml = Commons.HTTPReadTextFile(url);
+                string url = m_url + this.m_app_localname + "/" + this.m_app_localname + ".xml";
+                string xml = Commons.HTTPReadTextFile(url);
                 if (xml == null)
                 {
                     url = m_url + this.m_app_localname + "/setup.xml";
@@ -944,7 +942,7 @@ namespace MT_EA_Installer
                                 target = this.ReplaceFilenameMacros(target, true);
 
                                 // complete source and target
-                                string src = this.CompleteSourceFileURL(source, filename); ;
+                                string src = this.CompleteSourceFileURL(source, filename);
                                 if (isExtSource) src = extsource;                               
                                 
                                 string trg = this.CompleteTargetFilename(targetfolder, target, targetfilename);
@@ -1021,7 +1019,7 @@ namespace MT_EA_Installer
                 this.AddProtocol("STIM");
                 string path = this.m_mtcommonpath + "Files\\STMTx\\STIM";
                 this.CreateFolders(path);
-                string ffile = path + "\\stim" + this.m_setupbuild.ToString () + ".exe";
+                string ffile = path + "\\stim" + this.m_setupbuild + ".exe";
                 if (File.Exists(ffile)) return true;
 
                 string url = m_url + "_MivaDor_Installation_Manager/STIM.exe";
@@ -1035,7 +1033,7 @@ namespace MT_EA_Installer
                 }
 
                 string inifile = path + "\\stim.inf";
-                File.WriteAllText(inifile,"stim" + this.m_setupbuild.ToString () +".exe");
+                File.WriteAllText(inifile,"stim" + this.m_setupbuild +".exe");
                 canWrite = true;
                 // delete older files
                 int bnlower = Convert.ToInt32(this.m_setupbuild);
@@ -1083,7 +1081,6 @@ namespace MT_EA_Installer
             using (ManagementObjectCollection processes = searcher.Get())
             foreach (ManagementObject process in processes)
             {
-                string pid = process["ProcessID"].ToString();
                 object o = process["ExecutablePath"];
                 string fname = (o == null ? null : o.ToString().ToLower());
 
@@ -1162,7 +1159,7 @@ namespace MT_EA_Installer
 
                 // kill all other instances
                 string fname2 = this.GetProcessFilename(process).ToLower();
-                if (fname2 != null && fname2 != "" && fname2.ToLower().IndexOf(terminalexe) >= 0)
+                if (fname2 != null && fname2 != "" && fname2.IndexOf(terminalexe) >= 0)
                 {
                     try
                     {

@@ -37,7 +37,7 @@ namespace VelraLio {
 				// with its name set and a null value.
 				attrpart = attrpart.Substring(0,idx);
 				// Return attribute with attribute name and content.
-				att.Assign(attributename, attrpart.Substring(0,idx));
+				att.Assign(attributename, attrpart);
 				// Return
 				return(att);
 			}catch{
